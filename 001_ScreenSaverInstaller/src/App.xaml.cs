@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace ScreenSaverInstaller
+{
+    public partial class App : Application
+    {
+    }
+}
