@@ -12,6 +12,7 @@ namespace Installer.Tests
     {
         const string DemoApp = "C:\\Program Files (x86)\\BRIVERIA\\BRIVERIA Product Demo Kit\\BRIVERIA Demo App.exe";
         const string ScreenSaver = "C:\\Windows\\system32\\BRIVERIA.scr";
+        const string Desktop = "HKEY_CURRENT_USER\\Control Panel\\Desktop";
 
         readonly string previousDirectory = Directory.GetCurrentDirectory();
         readonly string workDirectory = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -28,21 +29,6 @@ namespace Installer.Tests
             Directory.Delete(workDirectory, true);
         }
 
-        static RegistryKey Desktop()
-        {
-            return Registry.CurrentUser.CreateSubKey("Control Panel\\Desktop");
-        }
-
-        static string ScreenSaverSetting()
-        {
-            using (RegistryKey key = Desktop()) return (string)key.GetValue("SCRNSAVE.EXE");
-        }
-
-        static void SetScreenSaverSetting(string value)
-        {
-            using (RegistryKey key = Desktop()) key.SetValue("SCRNSAVE.EXE", value);
-        }
-
         [Fact]
         public void InstallStartsScreenSaverInstallerFromItsOwnFolder()
         {
@@ -55,26 +41,25 @@ namespace Installer.Tests
         [Fact]
         public void UninstallClearsTheSettingAndDeletesTheScreenSaver()
         {
-            SetScreenSaverSetting("BRIVERIA.scr");
+            Registry.SetValue(Desktop, "SCRNSAVE.EXE", "BRIVERIA.scr");
             File.WriteAllText(ScreenSaver, "");
 
             new Installer().Uninstall(new Hashtable());
 
-            Assert.Equal("", ScreenSaverSetting());
+            Assert.Equal("", Registry.GetValue(Desktop, "SCRNSAVE.EXE", null));
             Assert.False(File.Exists(ScreenSaver));
         }
 
         [Fact]
         public void DemoKitAppKeepsInstallAndUninstallFromActing()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(DemoApp)));
             File.WriteAllText(DemoApp, "");
-            SetScreenSaverSetting("BRIVERIA.scr");
+            Registry.SetValue(Desktop, "SCRNSAVE.EXE", "BRIVERIA.scr");
 
             new Installer().Uninstall(new Hashtable());
             new Installer().Install(new Hashtable());
 
-            Assert.Equal("BRIVERIA.scr", ScreenSaverSetting());
+            Assert.Equal("BRIVERIA.scr", Registry.GetValue(Desktop, "SCRNSAVE.EXE", null));
             Assert.Equal(workDirectory, Directory.GetCurrentDirectory());
         }
     }
