@@ -10,8 +10,7 @@ namespace ScreenSaverInstaller
     public partial class MainWindow : Window
     {
         /// <summary>
-        /// Set up with a 3000 ms interval and a Tick handler, but never started here, so it never
-        /// closes the window.
+        /// Closes the application 3000 ms after it is started, so the status can be read first.
         /// </summary>
         private DispatcherTimer t;
         public MainWindow()
@@ -19,8 +18,7 @@ namespace ScreenSaverInstaller
 
                     InitializeComponent();
 
-                    // Every branch below calls Shutdown before the constructor returns, so the
-                    // status text is set but the window never appears.
+                    // Every branch below sets the status text and starts the close timer.
                     t = new DispatcherTimer();
                     t.Tick += t_Tick;
                     t.Interval = TimeSpan.FromMilliseconds(3000);
@@ -36,20 +34,21 @@ namespace ScreenSaverInstaller
 
                     // The first folder found wins; v1 is already the target folder, so only the
                     // screen saver file is copied in this branch.
+                    try
+                    {
                     if (File.Exists(v1))
                      {
                         if (File.Exists(@".\data\BRIVERIA.scr"))
                         {
                             // Overwrites any existing file; writing to System32 needs
-                            // administrator rights, and on failure the exception leaves the
-                            // constructor.
+                            // administrator rights, and a failure is shown as the status.
                             File.Copy(@".\data\BRIVERIA.scr", "C:\\Windows\\System32\\BRIVERIA.scr", true);
                             xxx.Text = "BRIVERIA.scr install sucess...";
-                            App.Current.Shutdown();
+                            t.Start();
                         }
                         else
                         {   xxx.Text = "BRIVERIA.scr not found...";
-                            App.Current.Shutdown();}
+                            t.Start();}
                     }
                     else if(File.Exists(v2))
                         {
@@ -68,11 +67,11 @@ namespace ScreenSaverInstaller
                         {
                             File.Copy(@".\data\BRIVERIA.scr", "C:\\Windows\\System32\\BRIVERIA.scr", true);
                             xxx.Text = "BRIVERIA.scr install sucess...";
-                            App.Current.Shutdown();
+                            t.Start();
                         }
                         else
                         {   xxx.Text = "BRIVERIA.scr not found...";
-                            App.Current.Shutdown();}
+                            t.Start();}
 
 
 
@@ -90,11 +89,11 @@ namespace ScreenSaverInstaller
                         {
                             File.Copy(@".\data\BRIVERIA.scr", "C:\\Windows\\System32\\BRIVERIA.scr", true);
                             xxx.Text = "BRIVERIA.scr install sucess...";
-                            App.Current.Shutdown();
+                            t.Start();
                         }
                         else
                         {   xxx.Text = "BRIVERIA.scr not found...";
-                            App.Current.Shutdown();}
+                            t.Start();}
 
 
                     }
@@ -111,11 +110,11 @@ namespace ScreenSaverInstaller
                         {
                             File.Copy(@".\data\BRIVERIA.scr", "C:\\Windows\\System32\\BRIVERIA.scr", true);
                             xxx.Text = "BRIVERIA.scr install sucess...";
-                            App.Current.Shutdown();
+                            t.Start();
                         }
                         else
                         {   xxx.Text = "BRIVERIA.scr not found...";
-                            App.Current.Shutdown();}
+                            t.Start();}
 
 
                     }
@@ -124,8 +123,14 @@ namespace ScreenSaverInstaller
                         // Reached only when none of the four folders holds the video; nothing is
                         // copied.
                         xxx.Text = "BRIVERIA.mp4 not found...";
-                        App.Current.Shutdown();
+                        t.Start();
 
+                    }
+                    }
+                    catch (Exception)
+                    {
+                        xxx.Text = "BRIVERIA.scr install failed...";
+                        t.Start();
                     }
 
         }
