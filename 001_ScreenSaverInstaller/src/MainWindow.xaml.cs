@@ -12,16 +12,16 @@ namespace ScreenSaverInstaller
         /// <summary>
         /// Closes the application 3000 ms after it is started, so the status can be read first.
         /// </summary>
-        private DispatcherTimer t;
+        private DispatcherTimer closeTimer;
         public MainWindow()
         {
 
                     InitializeComponent();
 
                     // Every branch below sets the status text and starts the close timer.
-                    t = new DispatcherTimer();
-                    t.Tick += t_Tick;
-                    t.Interval = TimeSpan.FromMilliseconds(3000);
+                    closeTimer = new DispatcherTimer();
+                    closeTimer.Tick += closeTimer_Tick;
+                    closeTimer.Interval = TimeSpan.FromMilliseconds(3000);
 
 
 
@@ -43,12 +43,12 @@ namespace ScreenSaverInstaller
                             // Overwrites any existing file; writing to System32 needs
                             // administrator rights, and a failure is shown as the status.
                             File.Copy(@".\data\BRIVERIA.scr", "C:\\Windows\\System32\\BRIVERIA.scr", true);
-                            xxx.Text = "BRIVERIA.scr install sucess...";
-                            t.Start();
+                            statusText.Text = "BRIVERIA.scr install sucess...";
+                            closeTimer.Start();
                         }
                         else
-                        {   xxx.Text = "BRIVERIA.scr not found...";
-                            t.Start();}
+                        {   statusText.Text = "BRIVERIA.scr not found...";
+                            closeTimer.Start();}
                     }
                     else if(File.Exists(v2))
                         {
@@ -66,12 +66,12 @@ namespace ScreenSaverInstaller
                         if (File.Exists(@".\data\BRIVERIA.scr"))
                         {
                             File.Copy(@".\data\BRIVERIA.scr", "C:\\Windows\\System32\\BRIVERIA.scr", true);
-                            xxx.Text = "BRIVERIA.scr install sucess...";
-                            t.Start();
+                            statusText.Text = "BRIVERIA.scr install sucess...";
+                            closeTimer.Start();
                         }
                         else
-                        {   xxx.Text = "BRIVERIA.scr not found...";
-                            t.Start();}
+                        {   statusText.Text = "BRIVERIA.scr not found...";
+                            closeTimer.Start();}
 
 
 
@@ -88,12 +88,12 @@ namespace ScreenSaverInstaller
                         if (File.Exists(@".\data\BRIVERIA.scr"))
                         {
                             File.Copy(@".\data\BRIVERIA.scr", "C:\\Windows\\System32\\BRIVERIA.scr", true);
-                            xxx.Text = "BRIVERIA.scr install sucess...";
-                            t.Start();
+                            statusText.Text = "BRIVERIA.scr install sucess...";
+                            closeTimer.Start();
                         }
                         else
-                        {   xxx.Text = "BRIVERIA.scr not found...";
-                            t.Start();}
+                        {   statusText.Text = "BRIVERIA.scr not found...";
+                            closeTimer.Start();}
 
 
                     }
@@ -109,12 +109,12 @@ namespace ScreenSaverInstaller
                         if (File.Exists(@".\data\BRIVERIA.scr"))
                         {
                             File.Copy(@".\data\BRIVERIA.scr", "C:\\Windows\\System32\\BRIVERIA.scr", true);
-                            xxx.Text = "BRIVERIA.scr install sucess...";
-                            t.Start();
+                            statusText.Text = "BRIVERIA.scr install sucess...";
+                            closeTimer.Start();
                         }
                         else
-                        {   xxx.Text = "BRIVERIA.scr not found...";
-                            t.Start();}
+                        {   statusText.Text = "BRIVERIA.scr not found...";
+                            closeTimer.Start();}
 
 
                     }
@@ -122,22 +122,22 @@ namespace ScreenSaverInstaller
                     {
                         // Reached only when none of the four folders holds the video; nothing is
                         // copied.
-                        xxx.Text = "BRIVERIA.mp4 not found...";
-                        t.Start();
+                        statusText.Text = "BRIVERIA.mp4 not found...";
+                        closeTimer.Start();
 
                     }
                     }
                     catch (Exception)
                     {
-                        xxx.Text = "BRIVERIA.scr install failed...";
-                        t.Start();
+                        statusText.Text = "BRIVERIA.scr install failed...";
+                        closeTimer.Start();
                     }
 
         }
           /// <summary>
           /// Only fires if the timer is started.
           /// </summary>
-          private void t_Tick(object sender, EventArgs e)
+          private void closeTimer_Tick(object sender, EventArgs e)
         {
             App.Current.Shutdown();
 
