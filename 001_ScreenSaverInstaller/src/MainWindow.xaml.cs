@@ -155,8 +155,6 @@ namespace ScreenSaverInstaller
         /// </summary>
         public bool set_nfc_registry(string value)
         {
-            bool RetBool = false;
-
             RegistryKey rk = Registry.CurrentUser;
             string subKey = @"Control Panel\Desktop";
             RegistryKey key = rk.OpenSubKey(subKey, true);
@@ -172,13 +170,10 @@ namespace ScreenSaverInstaller
             key.Close();
 
             // Always returns true; failures surface as exceptions.
-            RetBool = true;
-            return RetBool;
+            return true;
         }
         public bool set_reg_ScreenSaveActive(int value)
         {
-            bool RetBool = false;
-
             RegistryKey rk = Registry.CurrentUser;
             string subKey = @"Control Panel\Desktop";
             RegistryKey key = rk.OpenSubKey(subKey, true);
@@ -191,13 +186,10 @@ namespace ScreenSaverInstaller
             key.SetValue("ScreenSaveActive", value, RegistryValueKind.String);
             key.Close();
 
-            RetBool = true;
-            return RetBool;
+            return true;
         }
         public bool set_reg_ScreenSaveTimeOut(int value)
         {
-            bool RetBool = false;
-
             RegistryKey rk = Registry.CurrentUser;
             string subKey = @"Control Panel\Desktop";
             RegistryKey key = rk.OpenSubKey(subKey, true);
@@ -210,8 +202,7 @@ namespace ScreenSaverInstaller
             key.SetValue("ScreenSaveTimeOut", value, RegistryValueKind.String);
             key.Close();
 
-            RetBool = true;
-            return RetBool;
+            return true;
         }
         public string get_reg_state()
         {

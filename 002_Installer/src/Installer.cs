@@ -58,7 +58,6 @@ namespace Installer
 
         public Boolean set_nfc_registry(string value)
         {
-            Boolean bRet = false;
             String keyName = "Control Panel\\Desktop";
             RegistryKey key;
             key = Registry.CurrentUser;
@@ -69,8 +68,7 @@ namespace Installer
             }
             rk.SetValue("SCRNSAVE.EXE", value, RegistryValueKind.String);
             rk.Close();
-            bRet = true;
-            return bRet;
+            return true;
         }
     }
 }
