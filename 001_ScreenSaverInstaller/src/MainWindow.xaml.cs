@@ -135,7 +135,7 @@ namespace ScreenSaverInstaller
 
         }
           /// <summary>
-          /// Only fires if the timer is started.
+          /// Quits when the close timer fires, once the status has been shown.
           /// </summary>
           private void closeTimer_Tick(object sender, EventArgs e)
         {
